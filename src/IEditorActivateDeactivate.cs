@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface IEditorActivateDeactivate {
+	bool IsActivated { get; }
+	void EditorActivate();
+	void EditorDeactivate();
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public interface IPath {
+	string path{ get; }
+}

@@ -1,0 +1,13 @@
+//The extension method:
+public static class PrefrerenceExtensions
+{
+    public static void LoadPrefs(this object obj)
+    {
+        AutoPreff.Load(obj.GetType(), obj);
+    }
+    public static void SavePrefs(this object obj)
+    {
+        AutoPreff.Save(obj.GetType(), obj);
+    }
+
+}
