@@ -70,10 +70,12 @@ public static class RefreshController
 
 	public static void Refresh(RefreshContext context) {
 		var tmp = new List<Action>();
-		tmp.AddRange(static_dictionary [context]);
-		foreach (var pair in dictionary[context]) {
-			tmp.Add(pair.Value);
-		}
+		if (static_dictionary.ContainsKey (context))
+			tmp.AddRange(static_dictionary [context]);
+		if (dictionary.ContainsKey (context))
+			foreach (var pair in dictionary[context]) {
+				tmp.Add(pair.Value);
+			}
 
 		foreach (var val in tmp) {
 			if(val != null) val();
