@@ -20,8 +20,6 @@ public class AutoPreff:PropertyAttribute
 	public AutoPreff (string preffName, object defaultValue, bool editor=true)
 	{
 		this.editor = editor;
-		if (editor)
-			return;
 		this.prefName = preffName;
 		this.defaultValue = defaultValue;
 		this.type = defaultValue.GetType ();

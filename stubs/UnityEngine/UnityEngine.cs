@@ -25,10 +25,10 @@ namespace UnityEngine
 	{
 	}
 
-	// Runs as a built player, not inside the editor.
+	// Runs as a built player, not inside the editor, unless a test says otherwise.
 	public static class Application
 	{
-		public static bool isEditor { get { return false; } }
+		public static bool isEditor { get; set; }
 	}
 
 	public static class Debug

@@ -79,6 +79,13 @@ namespace AIUnityTools.Tests
 			var loaded = new Settings ();
 			loaded.LoadPrefs ();
 			Assert.Equal ((4, 2f, false, "kept"), (loaded.count, loaded.scale, loaded.flag, loaded.editorText));
+			Application.isEditor = true;
+			try {
+				loaded.LoadPrefs ();
+				Assert.Equal ("editor", loaded.editorText);
+			} finally {
+				Application.isEditor = false;
+			}
 		}
 
 		[Fact]
