@@ -60,16 +60,16 @@ public class EventPriority
 		listeners.Clear ();
 	}
 	public void Invoke(){
-		foreach (var list in listeners.ToArray ()) {
-			list.action ();
+		foreach (var listener in listeners.ToArray ()) {
+			listener.action ();
 		}
 	}
 	
 	public void Invoke(Action preAction, Action postAction){
-		foreach (var list in listeners.ToArray ()) {
+		foreach (var listener in listeners.ToArray ()) {
 			if (preAction != null)
 				preAction ();
-			list.action ();
+			listener.action ();
 			if (postAction != null)
 				postAction ();
 		}
